@@ -35,6 +35,7 @@ public class AdManager : MonoBehaviour
 		AdRequest request = new AdRequest.Builder ().AddTestDevice ("TEST_DEVICE_ID").Build ();
 		mInterstitial.LoadAd (request);
 		mInterstitial.AdClosed += HandleAdClosed;
+		mInterstitial.AdFailedToLoad += HandleAdFailedToLoad;
 	}
 
 	public void ShowAD ()
