@@ -52,6 +52,7 @@ public class AdManager : MonoBehaviour
 		}
 		else
 		{
+			mInterstitial.Destroy ();
 			RequestInterstitial ();
 		}
 	}

@@ -4,7 +4,6 @@ using OnePF;
 using UnityEngine;
 using Xunit;
 
-// One class, for the shared static state.
 public class Tests
 {
 	static string example = Log(() => typeof(Scene).Assembly.EntryPoint.Invoke(null, [new string[0]]));
