@@ -13,14 +13,14 @@ public class ShopScript : MonoBehaviour
     void Awake()
     {
         mIabScript = GameObject.Find("OpenIABEventManager").GetComponent<IabScript>();
-        returnBtn.onClick.AddListener(() => OnResturn());
+        returnBtn.onClick.AddListener(() => OnReturn());
         Button[] pBtns = packsPanel.GetComponentsInChildren<Button>();
         foreach (Button pack in pBtns)
         {
             // Copy the loop variable so each listener keeps its own button; older C# compilers
             // share one foreach variable across iterations.
             Button capturedPack = pack;
-            capturedPack.onClick.AddListener(() => OnPurshase(capturedPack));
+            capturedPack.onClick.AddListener(() => OnPurchase(capturedPack));
         }
         rateBtnGameObject.SetActive(!DBHandler.instance.rated);
         if (!RamData.bonus4Rate)
@@ -32,13 +32,13 @@ public class ShopScript : MonoBehaviour
     {
     }
 
-    void OnResturn()
+    void OnReturn()
     {
         UIAudioManager.instance.PlayButtonSound();
         Destroy(gameObject);
     }
 
-    void OnPurshase(Button sender)
+    void OnPurchase(Button sender)
     {
         UIAudioManager.instance.PlayButtonSound();
         Button[] pBtns = packsPanel.GetComponentsInChildren<Button>();
