@@ -41,10 +41,10 @@ public class CarsConfigLoader
 	public List<string> GetUpgradeItems (string carKey)
 	{
 		List<string> result = new List<string>();
-		foreach (string ui in RamData.UPGRADEITEMS)
+		foreach (string item in RamData.UPGRADEITEMS)
 		{
-			if (mData[carKey][ui] != null && mData[carKey][ui].Count > 1)
-				result.Add(ui);
+			if (mData[carKey][item] != null && mData[carKey][item].Count > 1)
+				result.Add(item);
 		}
 
 		return result;
@@ -63,8 +63,7 @@ public class CarsConfigLoader
 
 	public string GetThumbnailPath (string carKey)
 	{
-		string path = (string) mData[carKey]["path"] + "thumbnail";
-		return path;
+		return (string) mData[carKey]["path"] + "thumbnail";
 	} 
 
 	public GameObject LoadCar (string carKey)
