@@ -1,4 +1,4 @@
-// The start: plays the engine's part and prints what comes of each job.
+// Plays the engine's part and prints what each script does.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
